@@ -1,0 +1,586 @@
+using System;
+using UnityEngine;
+using System.Collections;
+
+[Serializable]
+public class PlayerCar_Script1 : MonoBehaviour
+{
+	public WheelCollider FrontLeftWheel;
+	public WheelCollider FrontRightWheel;
+	public Texture Starttexture;
+	public Texture buttontexture;
+	public GUIStyle labels;
+	public Texture ForwardButtonNormalText;
+	public Texture ForwardButtonActiveText;
+	public Texture2D TitleTexture;
+	public Texture2D levelfailedtxture;
+	public Texture2D LevelPausedTexture;
+	public Texture ParkingToggleBtn;
+	public Texture ReverseToggleBtn;
+	public Texture CameraButtonStyle;
+	public GUIStyle RestartButtonStyle;
+	public GUIStyle LevelsButtonStyle;
+	public GUIStyle NextButtonStyle;
+	public GUIStyle PausedButtonStyle;
+	public GUIStyle ResumeButtonStyle;
+	public Texture BrakeButtonNormalText;
+	public Texture BrakeButtonActiveText;
+	[NonSerialized]
+	public static bool ForwardButtonPressed;
+	[NonSerialized]
+	public static bool BackwardButtonPressed;
+	[NonSerialized]
+	public static bool CameraViewChanged;
+	[NonSerialized]
+	public static bool BrakeButtonPressed;
+	[NonSerialized]
+	public static bool isParkingGear = true;
+	public bool levelCompleted;
+	public bool isCrashed;
+	public bool timeOver;
+	[NonSerialized]
+	public static bool crashed = true;
+	[NonSerialized]
+	public static bool cemratuch = true;
+	[NonSerialized]
+	public static Rect btnForwardRect;
+	[NonSerialized]
+	public static Rect btnBackwardRect;
+	[NonSerialized]
+	public static Rect tglbtnParkingRect;
+	[NonSerialized]
+	public static Rect btnBrakeRect;
+	private Rect GroupRect;
+	private Rect CameraRect;
+	private Rect pauseRect;
+	private Rect DialogBoxRect;
+	public float[] GearRatio;
+	public int CurrentGear;
+	public ArrayList trackers = new ArrayList();
+	public Hashtable trackerLookup = new Hashtable();
+	public float EngineTorque = 50.0f;
+	public float MaxEngineRPM = 300.0f;
+	public float MinEngineRPM = 100.0f;
+	[NonSerialized]
+	public static float simplevaue;
+	[NonSerialized]
+	public static float brakevaue;
+	private float EngineRPM;
+	public GUISkin mainskin;
+	private bool doWindow0 = false;
+	public GUIStyle style;
+	private CameraAngles cameraCurrentView = CameraAngles.Normal;
+	private gamestate gmstate = gamestate.play;
+	[NonSerialized]
+	public static float xAxis;
+	public AudioSource aud;
+	public AudioClip diconnectbodysounds;
+	public AudioClip enginstartsound;
+	public AudioClip Idlesound;
+	public bool TrailerParked;
+	public bool isPaused;
+	public bool issleepede;
+	public int w;
+	public int h;
+	public int startTime;
+	public int Etimer;
+	public int timer;
+	public double timeDuration = 160;
+	public ConfigurableJoint myJoint;
+
+	public virtual void Awake()
+	{
+		startTime = (int)Time.time;
+	}
+
+	public virtual void Start()
+	{
+		
+		if (Application.loadedLevelName == "level3")
+		{
+			TrailerParked = true;
+			print("success");
+		}
+		int num = 0;
+		Vector3 vector = this.rigidbody.centerOfMass;
+		float y;
+		vector.y = (float)(y = (float)num);
+		Vector3 vector4;
+		this.rigidbody.centerOfMass = (vector4 = vector);
+		w = Screen.width;
+		h = Screen.height;
+		ForwardButtonNormalText = (Texture)Resources.Load("accel-off");
+		ForwardButtonActiveText = (Texture)Resources.Load("accel-on");
+		ParkingToggleBtn = (Texture)Resources.Load("parking");
+		ReverseToggleBtn = (Texture)Resources.Load("reverse");
+		BrakeButtonNormalText = (Texture)Resources.Load("brake");
+		BrakeButtonActiveText = (Texture)Resources.Load("brake");
+		TitleTexture = (Texture2D)Resources.Load("level-cmplted-frame");
+		levelfailedtxture = (Texture2D)Resources.Load("failed-frame");
+		buttontexture = (Texture)Resources.Load("button");
+		CameraButtonStyle = (Texture)Resources.Load("camera");
+		diconnectbodysounds = (AudioClip)Resources.Load("Glass_Break-sound");
+		enginstartsound = (AudioClip)Resources.Load("startsound");
+		Idlesound = (AudioClip)Resources.Load("EngineIdle");
+		LevelPausedTexture = (Texture2D)Resources.Load("pause-menu-frame");
+		RestartButtonStyle.normal.background = (Texture2D)Resources.Load("restart-btn-off");
+		RestartButtonStyle.hover.background = (Texture2D)Resources.Load("restart-btn-on");
+		RestartButtonStyle.active.background = (Texture2D)Resources.Load("restart-btn-on");
+		LevelsButtonStyle.normal.background = (Texture2D)Resources.Load("main-menu-btn-off");
+		LevelsButtonStyle.hover.background = (Texture2D)Resources.Load("main-menu-btn-on");
+		LevelsButtonStyle.active.background = (Texture2D)Resources.Load("main-menu-btn-on");
+		NextButtonStyle.normal.background = (Texture2D)Resources.Load("next-btn-off");
+		NextButtonStyle.hover.background = (Texture2D)Resources.Load("next-btn-on");
+		NextButtonStyle.active.background = (Texture2D)Resources.Load("next-btn-on");
+		PausedButtonStyle.normal.background = (Texture2D)Resources.Load("pause-off");
+		PausedButtonStyle.hover.background = (Texture2D)Resources.Load("pause-on");
+		PausedButtonStyle.active.background = (Texture2D)Resources.Load("pause-on");
+		ResumeButtonStyle.normal.background = (Texture2D)Resources.Load("resume-btn-off");
+		ResumeButtonStyle.hover.background = (Texture2D)Resources.Load("resume-btn-on");
+		ResumeButtonStyle.active.background = (Texture2D)Resources.Load("resume-btn-on");
+		btnForwardRect = new Rect(0.88f * (float)w, 0.75f * (float)h, 0.1f * (float)w, 0.22f * (float)h);
+		btnBackwardRect = new Rect(0.67f * (float)w, 0.88f * (float)h, 0.1f * (float)w, 0.1f * (float)h);
+		tglbtnParkingRect = new Rect(0.81f * (float)w, 0.43f * (float)h, 0.18f * (float)w, 0.18f * (float)w);
+		btnBrakeRect = new Rect(0.735f * (float)w, 0.82f * (float)h, 0.125f * (float)w, 0.15f * (float)h);
+		GroupRect = new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height / 2 - 200), 350f, 350f);
+		DialogBoxRect = new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 250), 300f, 300f);
+		CameraRect = new Rect(0.88f * (float)w, 0.01f * (float)h, 0.1f * (float)w, 0.1f * (float)h);
+		pauseRect = new Rect(0.01f * (float)w, 0.01f * (float)h, 0.1f * (float)w, 0.1f * (float)h);
+		CameraViewChanged = false;
+		cameraCurrentView = CameraAngles.Normal;
+		labels.normal.textColor = Color.yellow;
+		labels.font = (Font)Resources.Load("28 Days Later_0");
+		myJoint = (ConfigurableJoint)GetComponent("ConfigurableJoint");
+		this.audio.PlayOneShot(enginstartsound);
+		this.audio.clip = Idlesound;
+		this.audio.PlayDelayed(2f);
+	}
+
+	public virtual void Update()
+	{
+		if (Input.GetKey("space"))
+		{
+			FrontLeftWheel.brakeTorque = 1000;
+			FrontRightWheel.brakeTorque = 1000;
+		}
+		else
+		{
+			FrontLeftWheel.brakeTorque = 0;
+			FrontRightWheel.brakeTorque = 0;
+		}
+
+		if (Input.GetKeyDown(KeyCode.Escape)) Application.Quit();
+
+		this.rigidbody.drag = this.rigidbody.velocity.magnitude / 250;
+		EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2 * GearRatio[CurrentGear];
+		ShiftGears();
+		this.audio.pitch = Mathf.Abs(EngineRPM / MaxEngineRPM) + 1.0f;
+		if (this.audio.pitch > 2.0f) this.audio.pitch = 2.0f;
+		
+		GameObject parkposition = GameObject.Find("parkarea");
+		GameObject sucrosetruck = GameObject.Find("Model_Trucks_Doser");
+		GameObject trollerposition = GameObject.Find("trialer");
+		GameObject trollerparkposition = GameObject.Find("parksimble");
+		
+		if (sucrosetruck.transform.position.x <= parkposition.transform.position.x + 0.8f && sucrosetruck.transform.position.x >= parkposition.transform.position.x - 0.8f && sucrosetruck.transform.position.z <= parkposition.transform.position.z + 0.8f && sucrosetruck.transform.position.z >= parkposition.transform.position.z - 0.8f)
+		{
+			print("level completed");
+			levelCompleted = true;
+		}
+		
+		if (!TrailerParked)
+		{
+			if (trollerposition.transform.position.x <= trollerparkposition.transform.position.x + 0.8f && trollerposition.transform.position.x >= trollerparkposition.transform.position.x - 0.8f && trollerposition.transform.position.z <= trollerparkposition.transform.position.z + 0.8f && trollerposition.transform.position.z >= trollerparkposition.transform.position.z - 0.8f)
+			{
+				print("level completed");
+
+
+				Destroy(myJoint);
+				GameObject.Find("wheelcollider").active = false;
+				Destroy(GameObject.Find("trialer").rigidbody);
+				this.audio.PlayOneShot(diconnectbodysounds);
+				TrailerParked = true;
+			}
+		}
+		
+		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
+		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
+		FrontLeftWheel.brakeTorque = brakevaue;
+		FrontRightWheel.brakeTorque = brakevaue;
+		FrontLeftWheel.steerAngle = 10 * xAxis;
+		FrontRightWheel.steerAngle = 10 * xAxis;
+		
+		int count = Input.touchCount;
+
+		TouchTracker tracker;
+
+		foreach (TouchTracker value in trackers)
+		{
+			value.Clean();
+		}
+
+		foreach(Touch touch in Input.touches)
+		{
+			tracker = trackerLookup[touch.fingerId] as TouchTracker;
+
+			if (tracker != null)
+			{
+				tracker.Update(touch);
+			}
+			else
+			{
+				tracker = BeginTracking(touch);
+			}
+		}
+
+		ArrayList toRemove = new ArrayList();
+
+		foreach (TouchTracker value in trackers)
+		{
+			if (!value.isDirty)
+			{
+				toRemove.Add(value);
+			}
+		}
+
+		foreach (TouchTracker value in toRemove)
+		{
+			EndTracking(value);
+		}
+	}
+	
+	public virtual void OnCollisionEnter(Collision collision)
+	{
+		foreach (ContactPoint contact in collision.contacts)
+		{
+			if (contact.otherCollider.name.Equals("RedBlock"))
+			{
+				isCrashed = true;
+				this.audio.PlayOneShot(diconnectbodysounds);
+			}
+		}
+	}
+
+	public virtual TouchTracker BeginTracking(Touch touch)
+	{
+		TouchTracker tracker = new TouchTracker(touch);
+		trackers.Add(tracker);
+		trackerLookup[touch.fingerId] = tracker;
+		return tracker;
+	}
+
+	public virtual void EndTracking(TouchTracker tracker)
+	{
+		tracker.End();
+		trackers.Remove(tracker);
+		trackerLookup[tracker.fingerId] = null;
+	}
+
+	public virtual void OnGUI()
+	{
+		showgui();
+		Etimer = (int)(timeDuration - startTime);
+	}
+
+	public virtual void showgui()
+	{
+		if (gmstate == gamestate.play)
+		{
+			playstate();
+		}
+		if (!levelCompleted && !isCrashed && !isPaused)
+		{
+			startTime = (int)Time.timeSinceLevelLoad + 1;
+		}
+		if (startTime < timeDuration)
+		{
+			GUI.Box(new Rect(0.75f * (float)w, 0.02f * (float)h, 200f, 40f), "Time : " + Etimer, labels);
+		}
+		else
+		{
+			timeOver = true;
+		}
+
+		if (levelCompleted && TrailerParked && !isCrashed)
+		{
+			this.transform.rigidbody.Sleep();
+			if (!TrailerParked)
+			{
+				GameObject.Find("trialer").rigidbody.Sleep();
+			}
+			((tuchsteering1)GetComponent(typeof(tuchsteering1))).enabled = false;
+			gmstate = gamestate.nonplay;
+			
+			ShowDialog(Dialogs.Success);
+			this.audio.Pause();
+		}
+		
+		if (!levelCompleted && isCrashed)
+		{
+			this.transform.rigidbody.Sleep();
+			if (!TrailerParked)
+			{
+				GameObject.Find("trialer").rigidbody.Sleep();
+			}
+			gmstate = gamestate.nonplay;
+			((tuchsteering1)GetComponent(typeof(tuchsteering1))).enabled = false;
+			
+			ShowDialog(Dialogs.Crashed);
+			this.audio.Pause();
+		}
+		
+		
+		// time out failed;
+		if (timeOver && !isCrashed && !levelCompleted)
+		{
+			
+			this.transform.rigidbody.Sleep();
+			gmstate = gamestate.nonplay;
+			((tuchsteering1)GetComponent(typeof(tuchsteering1))).enabled = false;
+			if (!TrailerParked)
+			{
+				GameObject.Find("trialer").rigidbody.Sleep();
+			}
+			ShowDialog(Dialogs.TimeOver);
+			this.audio.Pause();
+		}
+
+		if (isPaused && !timeOver && !levelCompleted && !isCrashed)
+		{
+			this.transform.rigidbody.Sleep();
+			gmstate = gamestate.nonplay;
+			ShowDialog(Dialogs.Paused);
+			this.audio.Pause();
+			GameObject.Find("trialer").rigidbody.Sleep();
+		}
+	}
+
+	public virtual void playstate()
+	{
+		
+		if (!this.audio.isPlaying)
+		{
+			this.audio.Play();
+		}
+
+		if (ForwardButtonPressed)
+		{
+			GUI.DrawTexture(btnForwardRect, ForwardButtonActiveText);
+		}
+		else
+		{
+			GUI.DrawTexture(btnForwardRect, ForwardButtonNormalText);
+		}
+		if (isParkingGear)
+		{
+			GUI.DrawTexture(tglbtnParkingRect, ParkingToggleBtn);
+		}
+		else
+		{
+			GUI.DrawTexture(tglbtnParkingRect, ReverseToggleBtn);
+		}
+		if (BrakeButtonPressed)
+		{
+			GUI.DrawTexture(btnBrakeRect, BrakeButtonActiveText);
+		}
+		else
+		{
+			GUI.DrawTexture(btnBrakeRect, BrakeButtonNormalText);
+		}
+		if (GUI.Button(CameraRect, CameraButtonStyle))
+		{
+			setCameraView();
+		}
+
+		
+		if (GUI.Button(pauseRect, string.Empty, PausedButtonStyle))
+		{
+			isPaused = true;
+			this.audio.Stop();
+			timer = startTime;
+			this.transform.rigidbody.Sleep();
+		}
+		GUI.skin = mainskin;
+
+	}
+
+	public virtual void ShowDialog(Dialogs dialog)
+	{
+		
+		if (dialog == Dialogs.Success)
+		{
+			
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 300f), TitleTexture);
+			
+			if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 130), 140f, 30f), string.Empty, LevelsButtonStyle))
+			{
+				Application.LoadLevel(Application.loadedLevelName);
+			}
+			
+			if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 80), 140f, 30f), string.Empty, RestartButtonStyle))
+			{
+				Application.LoadLevel(Application.loadedLevelName);
+			}
+			
+			if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 30), 140f, 30f), string.Empty, NextButtonStyle))
+			{
+				Application.LoadLevel(Application.loadedLevel + 1);
+			}
+			
+			GUI.EndGroup();
+		}
+		else
+		{ 
+			if (dialog == Dialogs.Crashed)
+			{
+				GUI.BeginGroup(GroupRect);
+				GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 200f), levelfailedtxture);
+				if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 150), 140f, 30f), string.Empty, RestartButtonStyle))
+				{
+					Application.LoadLevel(Application.loadedLevelName);
+				}
+				if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 100), 140f, 30f), string.Empty, LevelsButtonStyle))
+				{
+					Application.LoadLevel(Application.loadedLevelName);
+				}
+				GUI.EndGroup();
+			}
+			else
+			{ 
+				if (dialog == Dialogs.TimeOver)
+				{
+					GUI.BeginGroup(GroupRect);
+					GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 200f), levelfailedtxture);
+					if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 150), 140f, 30f), string.Empty, RestartButtonStyle))
+					{
+						Application.LoadLevel(Application.loadedLevelName);
+					}
+					if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 100), 140f, 30f), string.Empty, LevelsButtonStyle))
+					{
+						Application.LoadLevel(Application.loadedLevelName);
+					}
+					GUI.EndGroup();
+				}
+				else if (dialog == Dialogs.Paused)
+				{
+						GUI.BeginGroup(GroupRect);
+						GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 300f), LevelPausedTexture);
+						if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 130), 140f, 30f), string.Empty, ResumeButtonStyle))
+						{
+							isPaused = false;
+							gmstate = gamestate.play;
+							timeDuration+=Time.timeSinceLevelLoad-timer;
+						}
+						if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 80), 140f, 30f), string.Empty, RestartButtonStyle))
+						{
+							Application.LoadLevel(Application.loadedLevelName);
+						}
+						if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 30), 140f, 30f), string.Empty, LevelsButtonStyle))
+						{
+							Application.LoadLevel(Application.loadedLevelName);
+						}
+						GUI.EndGroup();
+					}
+			}
+		}
+	}
+
+	public virtual void dialog()
+	{
+		
+		if (levelCompleted)
+		{
+			
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 300f), TitleTexture);
+			if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 150), 100f, 30f), string.Empty, RestartButtonStyle))
+			{
+				Application.LoadLevel(Application.loadedLevelName);
+			}
+			GUI.EndGroup();
+		}
+	}
+
+	public virtual void setCameraView()
+	{
+		if (cameraCurrentView == CameraAngles.Normal)
+		{
+			CameraViewChanged = true;
+			cemratuch = true;
+			this.transform.FindChild("Main Camera").transform.position = this.transform.position;
+			this.transform.FindChild("Main Camera").transform.rotation = Quaternion.identity;
+			this.transform.FindChild("Main Camera").transform.rotation = this.transform.rotation;
+			this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(26.1409f, 369.7499f, 2.52682f));
+			this.transform.FindChild("Main Camera").transform.position = this.transform.FindChild("Main Camera").transform.position + this.transform.forward * (-10) + this.transform.up * 12;
+			cameraCurrentView = CameraAngles.BackView;
+		}
+		else
+		{
+			if (cameraCurrentView == CameraAngles.BackView)
+			{
+				cemratuch = false;
+				this.transform.FindChild("Main Camera").transform.position = this.transform.position;
+				this.transform.FindChild("Main Camera").transform.rotation = Quaternion.identity;
+				this.transform.FindChild("Main Camera").transform.rotation = this.transform.rotation;
+				this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(13.1409f, 369.7499f, 1.52682f));
+				this.transform.FindChild("Main Camera").transform.position = this.transform.FindChild("Main Camera").transform.position + this.transform.forward * (-20) + this.transform.up * 3;
+				cameraCurrentView = CameraAngles.topview;
+			}
+			else
+			{
+				if (cameraCurrentView == CameraAngles.topview)
+				{
+					cemratuch = false;
+					this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(-21.80141f, 0, 0));
+					this.transform.FindChild("Main Camera").transform.Translate(new Vector3(0, 14, 8));
+					this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(70, 0, 0));
+					cameraCurrentView = CameraAngles.steeringview;
+				}
+				else
+				{
+					if (cameraCurrentView == CameraAngles.steeringview)
+					{
+						cemratuch = false;
+						this.transform.FindChild("Main Camera").transform.Translate(new Vector3(-5.8f, 20, 20.08f));
+						this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(75.7f, 177.5075f, -4.945145E-06f));
+						cameraCurrentView = CameraAngles.Normal;
+						CameraViewChanged = false;
+						cameraCurrentView = CameraAngles.Normal;
+					}
+				}
+			}
+		}
+	}
+
+	public virtual void ShiftGears()
+	{
+		int i;
+		if (EngineRPM >= MaxEngineRPM)
+		{
+			i = CurrentGear;
+			for (int h = 0; h < GearRatio.Length; h++)
+			{
+				if (FrontLeftWheel.rpm * GearRatio[h] < MaxEngineRPM)
+				{
+					i = h;
+					break;
+				}
+			}
+			CurrentGear = i;
+		}
+		if (EngineRPM <= MinEngineRPM)
+		{
+			i = CurrentGear;
+			for (int h = GearRatio.Length - 2; h >= 1; h--)
+			{
+				if (FrontLeftWheel.rpm * GearRatio[h] > MinEngineRPM)
+				{
+					i = h;
+					break;
+				}
+			}
+			CurrentGear = i;
+		}
+	}
+}
