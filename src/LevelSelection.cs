@@ -55,7 +55,7 @@ public class LevelSelection : UnityEngine.MonoBehaviour
         {
             if (UnityEngine.GUI.Button(levelButtonPos,"",unlockStyle))
             {
-                UnityEngine.Application.LoadLevel("" + level);
+                UnityEngine.Application.LoadLevel("level" + level);
             }
         }
         else if (UnityEngine.GUI.Button(levelButtonPos,"",locked))

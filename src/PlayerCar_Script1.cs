@@ -69,8 +69,8 @@ public class PlayerCar_Script1 : MonoBehaviour
 	public GUISkin mainskin;
 	private bool doWindow0 = false;
 	public GUIStyle style;
-	private CameraAngles cameraCurrentView = CameraAngles.Normal;
-	private gamestate gmstate = gamestate.play;
+	private eCameraAngles cameraCurrentView = eCameraAngles.Normal;
+	private egamestate gmstate = egamestate.play;
 	[NonSerialized]
 	public static float xAxis;
 	public AudioSource aud;
@@ -147,7 +147,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 		CameraRect = new Rect(0.88f * (float)w, 0.01f * (float)h, 0.1f * (float)w, 0.1f * (float)h);
 		pauseRect = new Rect(0.01f * (float)w, 0.01f * (float)h, 0.1f * (float)w, 0.1f * (float)h);
 		CameraViewChanged = false;
-		cameraCurrentView = CameraAngles.Normal;
+		cameraCurrentView = eCameraAngles.Normal;
 		labels.normal.textColor = Color.yellow;
 		labels.font = (Font)Resources.Load("28 Days Later_0");
 		myJoint = (ConfigurableJoint)GetComponent("ConfigurableJoint");
@@ -284,7 +284,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 
 	public virtual void showgui()
 	{
-		if (gmstate == gamestate.play)
+		if (gmstate == egamestate.play)
 		{
 			playstate();
 		}
@@ -309,9 +309,9 @@ public class PlayerCar_Script1 : MonoBehaviour
 				GameObject.Find("trialer").rigidbody.Sleep();
 			}
 			((tuchsteering1)GetComponent(typeof(tuchsteering1))).enabled = false;
-			gmstate = gamestate.nonplay;
+			gmstate = egamestate.nonplay;
 			
-			ShowDialog(Dialogs.Success);
+			ShowDialog(eDialogs.Success);
 			this.audio.Pause();
 		}
 		
@@ -322,10 +322,10 @@ public class PlayerCar_Script1 : MonoBehaviour
 			{
 				GameObject.Find("trialer").rigidbody.Sleep();
 			}
-			gmstate = gamestate.nonplay;
+			gmstate = egamestate.nonplay;
 			((tuchsteering1)GetComponent(typeof(tuchsteering1))).enabled = false;
 			
-			ShowDialog(Dialogs.Crashed);
+			ShowDialog(eDialogs.Crashed);
 			this.audio.Pause();
 		}
 		
@@ -335,21 +335,21 @@ public class PlayerCar_Script1 : MonoBehaviour
 		{
 			
 			this.transform.rigidbody.Sleep();
-			gmstate = gamestate.nonplay;
+			gmstate = egamestate.nonplay;
 			((tuchsteering1)GetComponent(typeof(tuchsteering1))).enabled = false;
 			if (!TrailerParked)
 			{
 				GameObject.Find("trialer").rigidbody.Sleep();
 			}
-			ShowDialog(Dialogs.TimeOver);
+			ShowDialog(eDialogs.TimeOver);
 			this.audio.Pause();
 		}
 
 		if (isPaused && !timeOver && !levelCompleted && !isCrashed)
 		{
 			this.transform.rigidbody.Sleep();
-			gmstate = gamestate.nonplay;
-			ShowDialog(Dialogs.Paused);
+			gmstate = egamestate.nonplay;
+			ShowDialog(eDialogs.Paused);
 			this.audio.Pause();
 			GameObject.Find("trialer").rigidbody.Sleep();
 		}
@@ -404,10 +404,10 @@ public class PlayerCar_Script1 : MonoBehaviour
 
 	}
 
-	public virtual void ShowDialog(Dialogs dialog)
+	public virtual void ShowDialog(eDialogs dialog)
 	{
 		
-		if (dialog == Dialogs.Success)
+		if (dialog == eDialogs.Success)
 		{
 			
 			GUI.BeginGroup(GroupRect);
@@ -432,7 +432,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 		}
 		else
 		{ 
-			if (dialog == Dialogs.Crashed)
+			if (dialog == eDialogs.Crashed)
 			{
 				GUI.BeginGroup(GroupRect);
 				GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 200f), levelfailedtxture);
@@ -448,7 +448,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 			}
 			else
 			{ 
-				if (dialog == Dialogs.TimeOver)
+				if (dialog == eDialogs.TimeOver)
 				{
 					GUI.BeginGroup(GroupRect);
 					GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 200f), levelfailedtxture);
@@ -462,14 +462,14 @@ public class PlayerCar_Script1 : MonoBehaviour
 					}
 					GUI.EndGroup();
 				}
-				else if (dialog == Dialogs.Paused)
+				else if (dialog == eDialogs.Paused)
 				{
 						GUI.BeginGroup(GroupRect);
 						GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 300f), LevelPausedTexture);
 						if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 130), 140f, 30f), string.Empty, ResumeButtonStyle))
 						{
 							isPaused = false;
-							gmstate = gamestate.play;
+							gmstate = egamestate.play;
 							timeDuration+=Time.timeSinceLevelLoad-timer;
 						}
 						if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 80), 140f, 30f), string.Empty, RestartButtonStyle))
@@ -504,7 +504,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 
 	public virtual void setCameraView()
 	{
-		if (cameraCurrentView == CameraAngles.Normal)
+		if (cameraCurrentView == eCameraAngles.Normal)
 		{
 			CameraViewChanged = true;
 			cemratuch = true;
@@ -513,11 +513,11 @@ public class PlayerCar_Script1 : MonoBehaviour
 			this.transform.FindChild("Main Camera").transform.rotation = this.transform.rotation;
 			this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(26.1409f, 369.7499f, 2.52682f));
 			this.transform.FindChild("Main Camera").transform.position = this.transform.FindChild("Main Camera").transform.position + this.transform.forward * (-10) + this.transform.up * 12;
-			cameraCurrentView = CameraAngles.BackView;
+			cameraCurrentView = eCameraAngles.BackView;
 		}
 		else
 		{
-			if (cameraCurrentView == CameraAngles.BackView)
+			if (cameraCurrentView == eCameraAngles.BackView)
 			{
 				cemratuch = false;
 				this.transform.FindChild("Main Camera").transform.position = this.transform.position;
@@ -525,28 +525,28 @@ public class PlayerCar_Script1 : MonoBehaviour
 				this.transform.FindChild("Main Camera").transform.rotation = this.transform.rotation;
 				this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(13.1409f, 369.7499f, 1.52682f));
 				this.transform.FindChild("Main Camera").transform.position = this.transform.FindChild("Main Camera").transform.position + this.transform.forward * (-20) + this.transform.up * 3;
-				cameraCurrentView = CameraAngles.topview;
+				cameraCurrentView = eCameraAngles.topview;
 			}
 			else
 			{
-				if (cameraCurrentView == CameraAngles.topview)
+				if (cameraCurrentView == eCameraAngles.topview)
 				{
 					cemratuch = false;
 					this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(-21.80141f, 0, 0));
 					this.transform.FindChild("Main Camera").transform.Translate(new Vector3(0, 14, 8));
 					this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(70, 0, 0));
-					cameraCurrentView = CameraAngles.steeringview;
+					cameraCurrentView = eCameraAngles.steeringview;
 				}
 				else
 				{
-					if (cameraCurrentView == CameraAngles.steeringview)
+					if (cameraCurrentView == eCameraAngles.steeringview)
 					{
 						cemratuch = false;
 						this.transform.FindChild("Main Camera").transform.Translate(new Vector3(-5.8f, 20, 20.08f));
 						this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(75.7f, 177.5075f, -4.945145E-06f));
-						cameraCurrentView = CameraAngles.Normal;
+						cameraCurrentView = eCameraAngles.Normal;
 						CameraViewChanged = false;
-						cameraCurrentView = CameraAngles.Normal;
+						cameraCurrentView = eCameraAngles.Normal;
 					}
 				}
 			}
