@@ -58,8 +58,8 @@ public class tuchsteering : MonoBehaviour
 				steering = point.x / steeringWidth * 2f - 1f;
 			}
 		}
-		// The brake torque is the space key's.
 		throttle = forwardHeld ? (isParkingGear ? 1f : -1f) : 0f;
+		// The brake torque is the space key's.
 		brakeTorque = brakeHeld ? 1000f : 0f;
 		return isParkingGear;
 	}
