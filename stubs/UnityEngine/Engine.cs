@@ -74,10 +74,10 @@ namespace UnityEngine
 			// As in Unity, a click reaches OnGUI in an event pass of its own before the repaint.
 			if (click != null)
 			{
-				Call("OnGUI");
+				CallOnGUI();
 			}
 			click = null;
-			Call("OnGUI");
+			CallOnGUI();
 			Time.time += step * Time.timeScale;
 			if (loading != null)
 			{
@@ -99,13 +99,16 @@ namespace UnityEngine
 			return objects.Where(o => o.active).SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
 		}
 
+		// One OnGUI pass: the frame's GUI calls are recorded anew.
+		static void CallOnGUI()
+		{
+			gui.Clear();
+			GUI.offset = new Vector2();
+			Call("OnGUI");
+		}
+
 		static void Call(string methodName)
 		{
-			if (methodName == "OnGUI")
-			{
-				gui.Clear();
-				GUI.offset = new Vector2();
-			}
 			foreach (MonoBehaviour behaviour in Behaviours())
 			{
 				if (behaviour.enabled)
@@ -129,13 +132,8 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
-		{
-			Advance(owner, body);
-		}
-
 		// Runs a coroutine to its next yield: null waits a frame, WaitForSeconds that long.
-		static void Advance(MonoBehaviour owner, IEnumerator body)
+		internal static void Advance(MonoBehaviour owner, IEnumerator body)
 		{
 			try
 			{

@@ -184,7 +184,7 @@ namespace UnityEngine
 	{
 		public void StartCoroutine(IEnumerator routine)
 		{
-			Engine.StartCoroutine(this, routine);
+			Engine.Advance(this, routine);
 		}
 
 		public void StartCoroutine(string methodName)
