@@ -308,10 +308,9 @@ public class PlayerCar_Script : MonoBehaviour
 		}
 		GameObject parkArea = GameObject.Find("parkarea");
 		GameObject truck = GameObject.Find("Model_Trucks_Doser");
-		// The truck counts as parked when its x is within -0.8 to +0.5 of the park area's x and
-		// its z is within ±0.8. The scene must contain objects named "parkarea" and
-		// "Model_Trucks_Doser".
-		if (truck.transform.position.x <= parkArea.transform.position.x + 0.5f && truck.transform.position.x >= parkArea.transform.position.x - 0.8f && truck.transform.position.z <= parkArea.transform.position.z + 0.8f && truck.transform.position.z >= parkArea.transform.position.z - 0.8f)
+		// The truck counts as parked when its x and z are within ±0.8 of the park area's. The
+		// scene must contain objects named "parkarea" and "Model_Trucks_Doser".
+		if (truck.transform.position.x <= parkArea.transform.position.x + 0.8f && truck.transform.position.x >= parkArea.transform.position.x - 0.8f && truck.transform.position.z <= parkArea.transform.position.z + 0.8f && truck.transform.position.z >= parkArea.transform.position.z - 0.8f)
 		{
 			print("level completed");
 			levelCompleted = true;

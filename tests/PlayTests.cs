@@ -99,10 +99,10 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void TheParkAreaSpansMinus08ToPlus05InXAndPlusMinus08InZ()
+	public void TheParkAreaSpansPlusMinus08InXAndZ()
 	{
-		string[] inside = { "0.5 0 30", "-0.8 0 30", "0 0 30.8", "0 0 29.2" };
-		string[] outside = { "0.6 0 30", "-0.9 0 30", "0 0 30.9", "0 0 29.1" };
+		string[] inside = { "0.8 0 30", "-0.8 0 30", "0 0 30.8", "0 0 29.2" };
+		string[] outside = { "0.9 0 30", "-0.9 0 30", "0 0 30.9", "0 0 29.1" };
 		foreach (string position in inside)
 		{
 			Load("level1");
