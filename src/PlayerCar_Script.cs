@@ -319,8 +319,8 @@ public class PlayerCar_Script : MonoBehaviour
 		// class.
 		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
 		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
-		FrontLeftWheel.brakeTorque = brakevaue;
-		FrontRightWheel.brakeTorque = brakevaue;
+		FrontLeftWheel.brakeTorque = Mathf.Max(FrontLeftWheel.brakeTorque, brakevaue);
+		FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakevaue);
 		FrontLeftWheel.steerAngle = 10f * xAxis;
 		FrontRightWheel.steerAngle = 10f * xAxis;
 		// Every tracker is marked clean, touches this frame update or start trackers by fingerId,
@@ -362,7 +362,7 @@ public class PlayerCar_Script : MonoBehaviour
 		foreach (ContactPoint contact in collision.contacts)
 		{
 			// Only contact with a collider named "RedBlock" fails the level.
-			if (contact.otherCollider.name.Equals("RedBlock"))
+			if (contact.otherCollider.name.Equals("RedBlock") && !isCrashed)
 			{
 				isCrashed = true;
 				GetComponent<AudioSource>().PlayOneShot(diconnectbodysounds);

@@ -182,7 +182,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 		GameObject trollerposition = GameObject.Find("trialer");
 		GameObject trollerparkposition = GameObject.Find("parksimble");
 		
-		if (sucrosetruck.transform.position.x <= parkposition.transform.position.x + 0.8f && sucrosetruck.transform.position.x >= parkposition.transform.position.x - 0.8f && sucrosetruck.transform.position.z <= parkposition.transform.position.z + 0.8f && sucrosetruck.transform.position.z >= parkposition.transform.position.z - 0.8f)
+		if (TrailerParked && sucrosetruck.transform.position.x <= parkposition.transform.position.x + 0.8f && sucrosetruck.transform.position.x >= parkposition.transform.position.x - 0.8f && sucrosetruck.transform.position.z <= parkposition.transform.position.z + 0.8f && sucrosetruck.transform.position.z >= parkposition.transform.position.z - 0.8f)
 		{
 			print("level completed");
 			levelCompleted = true;
@@ -205,8 +205,8 @@ public class PlayerCar_Script1 : MonoBehaviour
 		
 		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
 		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
-		FrontLeftWheel.brakeTorque = brakevaue;
-		FrontRightWheel.brakeTorque = brakevaue;
+		FrontLeftWheel.brakeTorque = Mathf.Max(FrontLeftWheel.brakeTorque, brakevaue);
+		FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakevaue);
 		FrontLeftWheel.steerAngle = 10 * xAxis;
 		FrontRightWheel.steerAngle = 10 * xAxis;
 		
@@ -253,7 +253,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 	{
 		foreach (ContactPoint contact in collision.contacts)
 		{
-			if (contact.otherCollider.name.Equals("RedBlock"))
+			if (contact.otherCollider.name.Equals("RedBlock") && !isCrashed)
 			{
 				isCrashed = true;
 				this.audio.PlayOneShot(diconnectbodysounds);
@@ -351,7 +351,10 @@ public class PlayerCar_Script1 : MonoBehaviour
 			gmstate = egamestate.nonplay;
 			ShowDialog(eDialogs.Paused);
 			this.audio.Pause();
-			GameObject.Find("trialer").rigidbody.Sleep();
+			if (!TrailerParked)
+			{
+				GameObject.Find("trialer").rigidbody.Sleep();
+			}
 		}
 	}
 
@@ -411,19 +414,19 @@ public class PlayerCar_Script1 : MonoBehaviour
 		{
 			
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 300f), TitleTexture);
+			GUI.DrawTexture(new Rect(20f, 10f, 280f, 300f), TitleTexture);
 			
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 130), 140f, 30f), string.Empty, LevelsButtonStyle))
+			if (GUI.Button(new Rect(100f, 110f, 140f, 30f), string.Empty, LevelsButtonStyle))
+			{
+				Application.LoadLevel("LevelsMenu");
+			}
+			
+			if (GUI.Button(new Rect(100f, 160f, 140f, 30f), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 			}
 			
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 80), 140f, 30f), string.Empty, RestartButtonStyle))
-			{
-				Application.LoadLevel(Application.loadedLevelName);
-			}
-			
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 30), 140f, 30f), string.Empty, NextButtonStyle))
+			if (GUI.Button(new Rect(100f, 210f, 140f, 30f), string.Empty, NextButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevel + 1);
 			}
@@ -435,14 +438,14 @@ public class PlayerCar_Script1 : MonoBehaviour
 			if (dialog == eDialogs.Crashed)
 			{
 				GUI.BeginGroup(GroupRect);
-				GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 200f), levelfailedtxture);
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 150), 140f, 30f), string.Empty, RestartButtonStyle))
+				GUI.DrawTexture(new Rect(20f, 10f, 280f, 200f), levelfailedtxture);
+				if (GUI.Button(new Rect(100f, 90f, 140f, 30f), string.Empty, RestartButtonStyle))
 				{
 					Application.LoadLevel(Application.loadedLevelName);
 				}
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 100), 140f, 30f), string.Empty, LevelsButtonStyle))
+				if (GUI.Button(new Rect(100f, 140f, 140f, 30f), string.Empty, LevelsButtonStyle))
 				{
-					Application.LoadLevel(Application.loadedLevelName);
+					Application.LoadLevel("LevelsMenu");
 				}
 				GUI.EndGroup();
 			}
@@ -451,34 +454,34 @@ public class PlayerCar_Script1 : MonoBehaviour
 				if (dialog == eDialogs.TimeOver)
 				{
 					GUI.BeginGroup(GroupRect);
-					GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 200f), levelfailedtxture);
-					if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 150), 140f, 30f), string.Empty, RestartButtonStyle))
+					GUI.DrawTexture(new Rect(20f, 10f, 280f, 200f), levelfailedtxture);
+					if (GUI.Button(new Rect(100f, 90f, 140f, 30f), string.Empty, RestartButtonStyle))
 					{
 						Application.LoadLevel(Application.loadedLevelName);
 					}
-					if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 100), 140f, 30f), string.Empty, LevelsButtonStyle))
+					if (GUI.Button(new Rect(100f, 140f, 140f, 30f), string.Empty, LevelsButtonStyle))
 					{
-						Application.LoadLevel(Application.loadedLevelName);
+						Application.LoadLevel("LevelsMenu");
 					}
 					GUI.EndGroup();
 				}
 				else if (dialog == eDialogs.Paused)
 				{
 						GUI.BeginGroup(GroupRect);
-						GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 300f), LevelPausedTexture);
-						if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 130), 140f, 30f), string.Empty, ResumeButtonStyle))
+						GUI.DrawTexture(new Rect(20f, 10f, 280f, 300f), LevelPausedTexture);
+						if (GUI.Button(new Rect(100f, 110f, 140f, 30f), string.Empty, ResumeButtonStyle))
 						{
 							isPaused = false;
 							gmstate = egamestate.play;
 							timeDuration+=Time.timeSinceLevelLoad-timer;
 						}
-						if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 80), 140f, 30f), string.Empty, RestartButtonStyle))
+						if (GUI.Button(new Rect(100f, 160f, 140f, 30f), string.Empty, RestartButtonStyle))
 						{
 							Application.LoadLevel(Application.loadedLevelName);
 						}
-						if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 30), 140f, 30f), string.Empty, LevelsButtonStyle))
+						if (GUI.Button(new Rect(100f, 210f, 140f, 30f), string.Empty, LevelsButtonStyle))
 						{
-							Application.LoadLevel(Application.loadedLevelName);
+							Application.LoadLevel("LevelsMenu");
 						}
 						GUI.EndGroup();
 					}
@@ -493,8 +496,8 @@ public class PlayerCar_Script1 : MonoBehaviour
 		{
 			
 			GUI.BeginGroup(GroupRect);
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 230), 280f, 300f), TitleTexture);
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 150), 100f, 30f), string.Empty, RestartButtonStyle))
+			GUI.DrawTexture(new Rect(20f, 10f, 280f, 300f), TitleTexture);
+			if (GUI.Button(new Rect(100f, 90f, 100f, 30f), string.Empty, RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevelName);
 			}

@@ -36,28 +36,38 @@ public class OlderTruckTests : GameTest
 		Assert.Equal("Glass_Break-sound", Get<AudioSource>(Truck).lastOneShot.name);
 		Run("frames 1");
 		Assert.NotNull(Shown("level-cmplted-frame"));
+		Run("click 310 160", "frames 1");
+		Assert.Equal("LevelsMenu", Scene);
+		// On a wide screen the dialog stays inside its 350-pixel group.
+		Screen.width = 1920;
+		Screen.height = 1080;
 		Load("level3");
 		Run("move " + Truck + " 0 0 30", "frames 1");
-		Assert.NotNull(Shown("level-cmplted-frame"));
+		Assert.Equal("(780, 350, 280, 300)", Shown("level-cmplted-frame").rect.ToString());
+		Run("click 870 560", "frames 1");
+		Assert.Equal("level4", Scene);
 	}
 
 	[Fact]
-	public void CrashTimeOverAndPauseDialogsReloadTheLevelAndEscapeQuits()
+	public void CrashTimeOverAndPauseDialogsRestartOrLeaveAndEscapeQuits()
 	{
 		Load("level4");
 		Run("hit RedBlock", "frames 1");
 		Assert.NotNull(Shown("failed-frame"));
-		Run("click 310 190", "frames 1");
+		Run("click 310 140", "frames 1");
 		Assert.Equal("level4", Scene);
 		Assert.False(Get<PlayerCar_Script1>(Truck).isCrashed);
-		Run("wait 160");
+		// Passing over the park area before the trailer is parked does not stop the countdown.
+		Run("move " + Truck + " 0 0 30", "frames 1", "move " + Truck + " 0 0 5", "wait 160");
 		Assert.NotNull(Shown("failed-frame"));
-		Run("click 310 140", "frames 1");
-		Assert.False(Get<PlayerCar_Script1>(Truck).timeOver);
+		Run("click 310 190", "frames 1");
+		Assert.Equal("LevelsMenu", Scene);
+		Load("level4");
 		Run("frames 1", "click 20 20", "frames 1");
 		Assert.NotNull(Shown("pause-menu-frame"));
-		Run("click 310 260", "frames 1");
+		Run("click 310 160", "frames 1");
 		Assert.False(Get<PlayerCar_Script1>(Truck).isPaused);
+		Assert.Null(Shown("pause-menu-frame"));
 		Run("click 740 20", "frames 1");
 		Assert.Equal("(0, 12, -10)", Get<Transform>("Main Camera").position.ToString());
 		Run("key escape", "frames 1");

@@ -179,6 +179,11 @@ namespace UnityEngine
 		{
 			return Math.Min(a, b);
 		}
+
+		public static float Max(float a, float b)
+		{
+			return Math.Max(a, b);
+		}
 	}
 
 	public struct Color
