@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -203,7 +202,7 @@ public class PlayerCar_Script : MonoBehaviour
 			TrailerParked = true;
 			print("success");
 		}
-		print(RuntimeServices.op_Addition("level name:", Application.loadedLevelName));
+		print("level name:" + Application.loadedLevelName);
 		Vector3 centerOfMass = GetComponent<Rigidbody>().centerOfMass;
 		centerOfMass.y = 0f;
 		GetComponent<Rigidbody>().centerOfMass = centerOfMass;
@@ -420,7 +419,7 @@ public class PlayerCar_Script : MonoBehaviour
 		if (startTime < timeDuration)
 		{
 			// The timer box is placed by screen fraction, but its size is fixed in pixels.
-			GUI.Box(new Rect(0.72f * w, 0.02f * h, 200f, 40f), RuntimeServices.op_Addition("Time : ", Etimer), labels);
+			GUI.Box(new Rect(0.72f * w, 0.02f * h, 200f, 40f), "Time : " + Etimer, labels);
 		}
 		else
 		{
@@ -440,7 +439,7 @@ public class PlayerCar_Script : MonoBehaviour
 				PlayerPrefs.SetInt(Application.loadedLevelName, score);
 				// The unlock key is "LockedLevel" followed by the next build index, so the build
 				// order of scenes sets which level unlocks.
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("LockedLevel", Application.loadedLevel + 1), Application.loadedLevel + 1);
+				PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel + 1);
 				PlayerPrefs.Save();
 				GetComponent<tuchsteering>().enabled = false;
 				gmstate = egamestate.nonplay;
@@ -459,7 +458,7 @@ public class PlayerCar_Script : MonoBehaviour
 			transform.GetComponent<Rigidbody>().Sleep();
 			score = (int)(timeDuration - startTime);
 			PlayerPrefs.SetInt(Application.loadedLevelName, score);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("LockedLevel", Application.loadedLevel + 1), 1);
+			PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), 1);
 			PlayerPrefs.Save();
 			GetComponent<tuchsteering>().enabled = false;
 			gmstate = egamestate.nonplay;
