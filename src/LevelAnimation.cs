@@ -17,7 +17,7 @@ public class LevelAnimation : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator  Animate()
     {
         System.Boolean finished = false;
-        if (currentFrame >= UnityScript.Lang.Extensions.get_length((System.Array)(frames)))
+        if (currentFrame >= frames.Length)
         {
             if (!Loop)
             {
