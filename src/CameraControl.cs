@@ -36,11 +36,11 @@ public class CameraControl : MonoBehaviour {
   public virtual void Start() {
     CamButtonDown = false;
     steering = false;
-    if (((UnityEngine.Object)(target)) == null) {
+    if (target == null) {
       return;
     }
     CameraSetup ();
-    player = (PlayerCar_Script)gameObject.GetComponent(typeof(PlayerCar_Script));
+    player = gameObject.GetComponent<PlayerCar_Script>();
   }
   public virtual void Update() {
     int index = 0;
@@ -69,9 +69,8 @@ public class CameraControl : MonoBehaviour {
     }
   }
   public virtual void LateUpdate() {
-    bool cameraTouchEnabled = true;
-    if (((UnityEngine.Object)(target)) != null && CamButtonDown) {
-      if (((PlayerCar_Script.cemratuch) == (cameraTouchEnabled))) {
+    if (target != null && CamButtonDown) {
+      if (PlayerCar_Script.cemratuch) {
         // x and y start at zero rather than at the setup pose, so the first drag snaps to that
         // orbit. An axis value of 1 turns 150 × 0.02 = 3 degrees.
         x += Input.GetAxis("Mouse X") * xSpeed * 0.02f;
@@ -79,21 +78,21 @@ public class CameraControl : MonoBehaviour {
         // Keeps pitch between 10 and 80 degrees.
         y = ClampAngle(y, yMinLimit, yMaxLimit);
         rotation = Quaternion.Euler(y, x, 0);
-        position = rotation * new Vector3(0, 9, ((-20))) + target.position;
+        position = rotation * new Vector3(0, 9, -20) + target.position;
         myTransform.rotation = rotation;
         myTransform.position = position;
       }
     }
   }
   public virtual void CameraSetup() {
-    myTransform.position = target.position + transform.forward * ((-17)) + transform.up * 15;
+    myTransform.position = target.position + transform.forward * -17 + transform.up * 15;
     myTransform.LookAt(target);
   }
   public static float ClampAngle(float angle, float min, float max) {
-    if (!(((angle) >= ((-360))))) {
+    if (angle < -360) {
       angle += 360;
     }
-    if (!(((angle) <= 360))) {
+    if (angle > 360) {
       angle -= 360;
     }
     return Mathf.Clamp(angle, min, max);
