@@ -70,7 +70,7 @@ public class CameraControl : MonoBehaviour {
   }
   public virtual void LateUpdate() {
     if (target != null && CamButtonDown) {
-      if (PlayerCar_Script.cemratuch) {
+      if (PlayerCar_Script.cameraTouchEnabled) {
         // x and y start at zero rather than at the setup pose, so the first drag snaps to that
         // orbit. An axis value of 1 turns 150 × 0.02 = 3 degrees.
         x += Input.GetAxis("Mouse X") * xSpeed * 0.02f;

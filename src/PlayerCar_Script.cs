@@ -81,7 +81,7 @@ public class PlayerCar_Script : MonoBehaviour
 	public static bool crashed = true;
 
 	[NonSerialized]
-	public static bool cemratuch = true;
+	public static bool cameraTouchEnabled = true;
 
 	[NonSerialized]
 	public static Rect btnForwardRect;
@@ -129,10 +129,10 @@ public class PlayerCar_Script : MonoBehaviour
 	public float MinEngineRPM = 100f;
 
 	[NonSerialized]
-	public static float simplevaue;
+	public static float throttle;
 
 	[NonSerialized]
-	public static float brakevaue;
+	public static float brakeTorque;
 
 	private float EngineRPM;
 
@@ -314,12 +314,12 @@ public class PlayerCar_Script : MonoBehaviour
 			print("level completed");
 			levelCompleted = true;
 		}
-		// Drive torque falls as the gear ratio rises. simplevaue scales it and is set outside this
+		// Drive torque falls as the gear ratio rises. throttle scales it and is set outside this
 		// class.
-		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
-		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
-		FrontLeftWheel.brakeTorque = Mathf.Max(FrontLeftWheel.brakeTorque, brakevaue);
-		FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakevaue);
+		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * throttle;
+		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * throttle;
+		FrontLeftWheel.brakeTorque = Mathf.Max(FrontLeftWheel.brakeTorque, brakeTorque);
+		FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakeTorque);
 		FrontLeftWheel.steerAngle = 10f * xAxis;
 		FrontRightWheel.steerAngle = 10f * xAxis;
 		// Every tracker is marked clean, touches this frame update or start trackers by fingerId,
@@ -709,7 +709,7 @@ public class PlayerCar_Script : MonoBehaviour
 		if (cameraCurrentView == eCameraAngles.Normal)
 		{
 			CameraViewChanged = true;
-			cemratuch = true;
+			cameraTouchEnabled = true;
 			// Normal and BackView first reset the camera to the truck's own position and rotation,
 			// so those views do not depend on where the camera was.
 			transform.FindChild("Main Camera").transform.position = transform.position;
@@ -721,7 +721,7 @@ public class PlayerCar_Script : MonoBehaviour
 		}
 		else if (cameraCurrentView == eCameraAngles.BackView)
 		{
-			cemratuch = false;
+			cameraTouchEnabled = false;
 			transform.FindChild("Main Camera").transform.position = transform.position;
 			transform.FindChild("Main Camera").transform.rotation = Quaternion.identity;
 			transform.FindChild("Main Camera").transform.rotation = transform.rotation;
@@ -731,7 +731,7 @@ public class PlayerCar_Script : MonoBehaviour
 		}
 		else if (cameraCurrentView == eCameraAngles.topview)
 		{
-			cemratuch = false;
+			cameraTouchEnabled = false;
 			// topview and steeringview move the camera relative to its current pose, so they rely
 			// on the views before them in the cycle.
 			transform.FindChild("Main Camera").transform.Rotate(new Vector3(-21.80141f, 0f, 0f));
@@ -741,7 +741,7 @@ public class PlayerCar_Script : MonoBehaviour
 		}
 		else if (cameraCurrentView == eCameraAngles.steeringview)
 		{
-			cemratuch = false;
+			cameraTouchEnabled = false;
 			transform.FindChild("Main Camera").transform.Translate(new Vector3(-5.8f, 20f, 20.08f));
 			transform.FindChild("Main Camera").transform.Rotate(new Vector3(75.7f, 177.5075f, -4.945145E-06f));
 			cameraCurrentView = eCameraAngles.Normal;

@@ -41,7 +41,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 	[NonSerialized]
 	public static bool crashed = true;
 	[NonSerialized]
-	public static bool cemratuch = true;
+	public static bool cameraTouchEnabled = true;
 	[NonSerialized]
 	public static Rect btnForwardRect;
 	[NonSerialized]
@@ -62,9 +62,9 @@ public class PlayerCar_Script1 : MonoBehaviour
 	public float MaxEngineRPM = 300.0f;
 	public float MinEngineRPM = 100.0f;
 	[NonSerialized]
-	public static float simplevaue;
+	public static float throttle;
 	[NonSerialized]
-	public static float brakevaue;
+	public static float brakeTorque;
 	private float EngineRPM;
 	public GUISkin mainskin;
 	private bool doWindow0 = false;
@@ -203,10 +203,10 @@ public class PlayerCar_Script1 : MonoBehaviour
 			}
 		}
 		
-		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
-		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
-		FrontLeftWheel.brakeTorque = Mathf.Max(FrontLeftWheel.brakeTorque, brakevaue);
-		FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakevaue);
+		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * throttle;
+		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * throttle;
+		FrontLeftWheel.brakeTorque = Mathf.Max(FrontLeftWheel.brakeTorque, brakeTorque);
+		FrontRightWheel.brakeTorque = Mathf.Max(FrontRightWheel.brakeTorque, brakeTorque);
 		FrontLeftWheel.steerAngle = 10 * xAxis;
 		FrontRightWheel.steerAngle = 10 * xAxis;
 		
@@ -510,7 +510,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 		if (cameraCurrentView == eCameraAngles.Normal)
 		{
 			CameraViewChanged = true;
-			cemratuch = true;
+			cameraTouchEnabled = true;
 			this.transform.FindChild("Main Camera").transform.position = this.transform.position;
 			this.transform.FindChild("Main Camera").transform.rotation = Quaternion.identity;
 			this.transform.FindChild("Main Camera").transform.rotation = this.transform.rotation;
@@ -522,7 +522,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 		{
 			if (cameraCurrentView == eCameraAngles.BackView)
 			{
-				cemratuch = false;
+				cameraTouchEnabled = false;
 				this.transform.FindChild("Main Camera").transform.position = this.transform.position;
 				this.transform.FindChild("Main Camera").transform.rotation = Quaternion.identity;
 				this.transform.FindChild("Main Camera").transform.rotation = this.transform.rotation;
@@ -534,7 +534,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 			{
 				if (cameraCurrentView == eCameraAngles.topview)
 				{
-					cemratuch = false;
+					cameraTouchEnabled = false;
 					this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(-21.80141f, 0, 0));
 					this.transform.FindChild("Main Camera").transform.Translate(new Vector3(0, 14, 8));
 					this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(70, 0, 0));
@@ -544,7 +544,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 				{
 					if (cameraCurrentView == eCameraAngles.steeringview)
 					{
-						cemratuch = false;
+						cameraTouchEnabled = false;
 						this.transform.FindChild("Main Camera").transform.Translate(new Vector3(-5.8f, 20, 20.08f));
 						this.transform.FindChild("Main Camera").transform.Rotate(new Vector3(75.7f, 177.5075f, -4.945145E-06f));
 						cameraCurrentView = eCameraAngles.Normal;

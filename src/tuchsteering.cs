@@ -24,8 +24,8 @@ public class tuchsteering : MonoBehaviour
 		PlayerCar_Script.ForwardButtonPressed = forwardHeld;
 		PlayerCar_Script.BrakeButtonPressed = brakeHeld;
 		PlayerCar_Script.xAxis = steering;
-		PlayerCar_Script.simplevaue = throttle;
-		PlayerCar_Script.brakevaue = brakeTorque;
+		PlayerCar_Script.throttle = throttle;
+		PlayerCar_Script.brakeTorque = brakeTorque;
 	}
 
 	/// <summary>

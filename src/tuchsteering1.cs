@@ -14,7 +14,7 @@ public class tuchsteering1 : tuchsteering
 		PlayerCar_Script1.ForwardButtonPressed = forwardHeld;
 		PlayerCar_Script1.BrakeButtonPressed = brakeHeld;
 		PlayerCar_Script1.xAxis = steering;
-		PlayerCar_Script1.simplevaue = throttle;
-		PlayerCar_Script1.brakevaue = brakeTorque;
+		PlayerCar_Script1.throttle = throttle;
+		PlayerCar_Script1.brakeTorque = brakeTorque;
 	}
 }

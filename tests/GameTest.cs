@@ -25,7 +25,7 @@ public abstract class GameTest
 		Engine.quit = false;
 		PlayerCar_Script.isParkingGear = true;
 		PlayerCar_Script1.isParkingGear = true;
-		PlayerCar_Script.cemratuch = true;
+		PlayerCar_Script.cameraTouchEnabled = true;
 	}
 
 	// Loads the scene at once and runs its first frame.

@@ -16,7 +16,7 @@ public class OlderTruckTests : GameTest
 		Load("level1");
 		Assert.Equal("(704, 360, 80, 105.6)", Shown("accel-off").rect.ToString());
 		Run("touch 0 began 720 60", "touch 1 began 70 240", "rpm 120", "frames 2");
-		Assert.Equal(1f, PlayerCar_Script1.simplevaue);
+		Assert.Equal(1f, PlayerCar_Script1.throttle);
 		Assert.Equal(25f, Get<WheelCollider>("FrontLeftWheel").motorTorque);
 		Assert.Equal(-5f, Get<WheelCollider>("FrontLeftWheel").steerAngle);
 		Assert.NotNull(Shown("accel-on"));

@@ -184,10 +184,10 @@ public class PlayTests : GameTest
 		Assert.Equal("(0, 12, -10)", camera.position.ToString());
 		Vector3 backView = camera.position;
 		Quaternion backViewRotation = camera.rotation;
-		Assert.True(PlayerCar_Script.cemratuch);
+		Assert.True(PlayerCar_Script.cameraTouchEnabled);
 		Run("click 760 40", "frames 1");
 		Assert.Equal("(0, 3, -20)", camera.position.ToString());
-		Assert.False(PlayerCar_Script.cemratuch);
+		Assert.False(PlayerCar_Script.cameraTouchEnabled);
 		Run("click 760 40", "frames 1", "click 760 40", "frames 1");
 		Assert.False(PlayerCar_Script.CameraViewChanged);
 		Run("click 760 40", "frames 1");
@@ -222,10 +222,10 @@ public class PlayTests : GameTest
 		Assert.False(PlayerCar_Script.isParkingGear);
 		Run("touch 1 ended 700 300", "touch 2 began 750 130", "frames 1");
 		Assert.True(PlayerCar_Script.ForwardButtonPressed);
-		Assert.Equal(-1f, PlayerCar_Script.simplevaue);
+		Assert.Equal(-1f, PlayerCar_Script.throttle);
 		Run("touch 2 ended 750 130", "frames 1");
 		Assert.False(PlayerCar_Script.ForwardButtonPressed);
-		Assert.Equal(0f, PlayerCar_Script.simplevaue);
+		Assert.Equal(0f, PlayerCar_Script.throttle);
 	}
 
 	[Fact]
