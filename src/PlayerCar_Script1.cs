@@ -101,12 +101,9 @@ public class PlayerCar_Script1 : MonoBehaviour
 			TrailerParked = true;
 			print("success");
 		}
-		int num = 0;
-		Vector3 vector = this.rigidbody.centerOfMass;
-		float y;
-		vector.y = (float)(y = (float)num);
-		Vector3 vector4;
-		this.rigidbody.centerOfMass = (vector4 = vector);
+		Vector3 centerOfMass = this.rigidbody.centerOfMass;
+		centerOfMass.y = 0f;
+		this.rigidbody.centerOfMass = centerOfMass;
 		w = Screen.width;
 		h = Screen.height;
 		ForwardButtonNormalText = (Texture)Resources.Load("accel-off");
@@ -138,14 +135,14 @@ public class PlayerCar_Script1 : MonoBehaviour
 		ResumeButtonStyle.normal.background = (Texture2D)Resources.Load("resume-btn-off");
 		ResumeButtonStyle.hover.background = (Texture2D)Resources.Load("resume-btn-on");
 		ResumeButtonStyle.active.background = (Texture2D)Resources.Load("resume-btn-on");
-		btnForwardRect = new Rect(0.88f * (float)w, 0.75f * (float)h, 0.1f * (float)w, 0.22f * (float)h);
-		btnBackwardRect = new Rect(0.67f * (float)w, 0.88f * (float)h, 0.1f * (float)w, 0.1f * (float)h);
-		tglbtnParkingRect = new Rect(0.81f * (float)w, 0.43f * (float)h, 0.18f * (float)w, 0.18f * (float)w);
-		btnBrakeRect = new Rect(0.735f * (float)w, 0.82f * (float)h, 0.125f * (float)w, 0.15f * (float)h);
-		GroupRect = new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height / 2 - 200), 350f, 350f);
-		DialogBoxRect = new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 250), 300f, 300f);
-		CameraRect = new Rect(0.88f * (float)w, 0.01f * (float)h, 0.1f * (float)w, 0.1f * (float)h);
-		pauseRect = new Rect(0.01f * (float)w, 0.01f * (float)h, 0.1f * (float)w, 0.1f * (float)h);
+		btnForwardRect = new Rect(0.88f * w, 0.75f * h, 0.1f * w, 0.22f * h);
+		btnBackwardRect = new Rect(0.67f * w, 0.88f * h, 0.1f * w, 0.1f * h);
+		tglbtnParkingRect = new Rect(0.81f * w, 0.43f * h, 0.18f * w, 0.18f * w);
+		btnBrakeRect = new Rect(0.735f * w, 0.82f * h, 0.125f * w, 0.15f * h);
+		GroupRect = new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 350f, 350f);
+		DialogBoxRect = new Rect(Screen.width / 2 - 380, Screen.height / 2 - 250, 300f, 300f);
+		CameraRect = new Rect(0.88f * w, 0.01f * h, 0.1f * w, 0.1f * h);
+		pauseRect = new Rect(0.01f * w, 0.01f * h, 0.1f * w, 0.1f * h);
 		CameraViewChanged = false;
 		cameraCurrentView = eCameraAngles.Normal;
 		labels.normal.textColor = Color.yellow;
@@ -177,12 +174,12 @@ public class PlayerCar_Script1 : MonoBehaviour
 		this.audio.pitch = Mathf.Abs(EngineRPM / MaxEngineRPM) + 1.0f;
 		if (this.audio.pitch > 2.0f) this.audio.pitch = 2.0f;
 		
-		GameObject parkposition = GameObject.Find("parkarea");
-		GameObject sucrosetruck = GameObject.Find("Model_Trucks_Doser");
-		GameObject trollerposition = GameObject.Find("trialer");
-		GameObject trollerparkposition = GameObject.Find("parksimble");
+		GameObject parkArea = GameObject.Find("parkarea");
+		GameObject truck = GameObject.Find("Model_Trucks_Doser");
+		GameObject trailer = GameObject.Find("trialer");
+		GameObject trailerParkArea = GameObject.Find("parksimble");
 		
-		if (TrailerParked && sucrosetruck.transform.position.x <= parkposition.transform.position.x + 0.8f && sucrosetruck.transform.position.x >= parkposition.transform.position.x - 0.8f && sucrosetruck.transform.position.z <= parkposition.transform.position.z + 0.8f && sucrosetruck.transform.position.z >= parkposition.transform.position.z - 0.8f)
+		if (TrailerParked && truck.transform.position.x <= parkArea.transform.position.x + 0.8f && truck.transform.position.x >= parkArea.transform.position.x - 0.8f && truck.transform.position.z <= parkArea.transform.position.z + 0.8f && truck.transform.position.z >= parkArea.transform.position.z - 0.8f)
 		{
 			print("level completed");
 			levelCompleted = true;
@@ -190,7 +187,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 		
 		if (!TrailerParked)
 		{
-			if (trollerposition.transform.position.x <= trollerparkposition.transform.position.x + 0.8f && trollerposition.transform.position.x >= trollerparkposition.transform.position.x - 0.8f && trollerposition.transform.position.z <= trollerparkposition.transform.position.z + 0.8f && trollerposition.transform.position.z >= trollerparkposition.transform.position.z - 0.8f)
+			if (trailer.transform.position.x <= trailerParkArea.transform.position.x + 0.8f && trailer.transform.position.x >= trailerParkArea.transform.position.x - 0.8f && trailer.transform.position.z <= trailerParkArea.transform.position.z + 0.8f && trailer.transform.position.z >= trailerParkArea.transform.position.z - 0.8f)
 			{
 				print("level completed");
 
@@ -210,10 +207,6 @@ public class PlayerCar_Script1 : MonoBehaviour
 		FrontLeftWheel.steerAngle = 10 * xAxis;
 		FrontRightWheel.steerAngle = 10 * xAxis;
 		
-		int count = Input.touchCount;
-
-		TouchTracker tracker;
-
 		foreach (TouchTracker value in trackers)
 		{
 			value.Clean();
@@ -221,7 +214,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 
 		foreach(Touch touch in Input.touches)
 		{
-			tracker = trackerLookup[touch.fingerId] as TouchTracker;
+			TouchTracker tracker = trackerLookup[touch.fingerId] as TouchTracker;
 
 			if (tracker != null)
 			{
@@ -229,7 +222,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 			}
 			else
 			{
-				tracker = BeginTracking(touch);
+				BeginTracking(touch);
 			}
 		}
 
@@ -294,7 +287,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 		}
 		if (startTime < timeDuration)
 		{
-			GUI.Box(new Rect(0.75f * (float)w, 0.02f * (float)h, 200f, 40f), "Time : " + Etimer, labels);
+			GUI.Box(new Rect(0.75f * w, 0.02f * h, 200f, 40f), "Time : " + Etimer, labels);
 		}
 		else
 		{
@@ -308,7 +301,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 			{
 				GameObject.Find("trialer").rigidbody.Sleep();
 			}
-			((tuchsteering1)GetComponent(typeof(tuchsteering1))).enabled = false;
+			GetComponent<tuchsteering1>().enabled = false;
 			gmstate = egamestate.nonplay;
 			
 			ShowDialog(eDialogs.Success);
@@ -323,7 +316,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 				GameObject.Find("trialer").rigidbody.Sleep();
 			}
 			gmstate = egamestate.nonplay;
-			((tuchsteering1)GetComponent(typeof(tuchsteering1))).enabled = false;
+			GetComponent<tuchsteering1>().enabled = false;
 			
 			ShowDialog(eDialogs.Crashed);
 			this.audio.Pause();
@@ -336,7 +329,7 @@ public class PlayerCar_Script1 : MonoBehaviour
 			
 			this.transform.rigidbody.Sleep();
 			gmstate = egamestate.nonplay;
-			((tuchsteering1)GetComponent(typeof(tuchsteering1))).enabled = false;
+			GetComponent<tuchsteering1>().enabled = false;
 			if (!TrailerParked)
 			{
 				GameObject.Find("trialer").rigidbody.Sleep();
@@ -558,32 +551,32 @@ public class PlayerCar_Script1 : MonoBehaviour
 
 	public virtual void ShiftGears()
 	{
-		int i;
+		int currentGear;
 		if (EngineRPM >= MaxEngineRPM)
 		{
-			i = CurrentGear;
-			for (int h = 0; h < GearRatio.Length; h++)
+			currentGear = CurrentGear;
+			for (int i = 0; i < GearRatio.Length; i++)
 			{
-				if (FrontLeftWheel.rpm * GearRatio[h] < MaxEngineRPM)
+				if (FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM)
 				{
-					i = h;
+					currentGear = i;
 					break;
 				}
 			}
-			CurrentGear = i;
+			CurrentGear = currentGear;
 		}
 		if (EngineRPM <= MinEngineRPM)
 		{
-			i = CurrentGear;
-			for (int h = GearRatio.Length - 2; h >= 1; h--)
+			currentGear = CurrentGear;
+			for (int i = GearRatio.Length - 2; i >= 1; i--)
 			{
-				if (FrontLeftWheel.rpm * GearRatio[h] > MinEngineRPM)
+				if (FrontLeftWheel.rpm * GearRatio[i] > MinEngineRPM)
 				{
-					i = h;
+					currentGear = i;
 					break;
 				}
 			}
-			CurrentGear = i;
+			CurrentGear = currentGear;
 		}
 	}
 }
