@@ -41,17 +41,17 @@ public class LevelSelection : UnityEngine.MonoBehaviour
     public virtual void  drawLevel(System.Int32 level, System.Single x, System.Single y)
     {
         UnityEngine.Rect levelButtonPos = new UnityEngine.Rect(x*menuPos.width,y*menuPos.height,0.1f*menuPos.width,0.08f*menuPos.width);
-        System.Boolean setAlpha = false;
+        System.Boolean isLocked = false;
         if (UnityEngine.PlayerPrefs.GetInt("Level",1)>=level)
         {
-            setAlpha = false;
+            isLocked = false;
         }
         else
         {
-            setAlpha = true;
+            isLocked = true;
         }
 
-        if (!setAlpha)
+        if (!isLocked)
         {
             if (UnityEngine.GUI.Button(levelButtonPos,"",unlockStyle))
             {
@@ -65,14 +65,14 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 
     public virtual System.Int32 GetHeight(System.Single value)
     {
-        System.Single coeficient = value*100/480;
-        return UnityScript.Lang.UnityBuiltins.parseInt((UnityEngine.Screen.height)*(coeficient)/(100));
+        System.Single percent = value*100/480;
+        return UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Screen.height * percent / 100);
     }
 
     public virtual System.Int32 GetWidth(System.Single value)
     {
-        System.Single coeficient = value*100/800;
-        return UnityScript.Lang.UnityBuiltins.parseInt((UnityEngine.Screen.width)*(coeficient)/(100));
+        System.Single percent = value*100/800;
+        return UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Screen.width * percent / 100);
     }
 
     public virtual void  Main()

@@ -196,7 +196,7 @@ public class LevelsMenuScript : UnityEngine.MonoBehaviour
         }
     }
 
-    public virtual void  createLevelItem(System.Int32 level, System.Single x, System.Single y, System.Single w, System.Single h, UnityEngine.GUIStyle lvltextur)
+    public virtual void  createLevelItem(System.Int32 level, System.Single x, System.Single y, System.Single w, System.Single h, UnityEngine.GUIStyle levelTexture)
     {
         System.Int32 levelStars = UnityEngine.PlayerPrefs.GetInt("level" + level);
         System.Boolean locked;
@@ -210,9 +210,7 @@ public class LevelsMenuScript : UnityEngine.MonoBehaviour
         }
 
         UnityEngine.Rect levelRect = new UnityEngine.Rect(x,y,w,h);
-        System.Int32 levelButtonWidth = ((System.Int32) (levelRect.width));
-        System.Int32 levelButtonHeight = ((System.Int32) (levelRect.height));
-        if (UnityEngine.GUI.Button(levelRect,"",lvltextur) && !locked)
+        if (UnityEngine.GUI.Button(levelRect,"",levelTexture) && !locked)
         {
             isLoadingLevel = true;
             UnityEngine.Application.LoadLevel(level);
@@ -288,14 +286,14 @@ public class LevelsMenuScript : UnityEngine.MonoBehaviour
 
     public virtual System.Int32 GetHeight(System.Int32 value)
     {
-        System.Single coeficient = value*100f/480;
-        return UnityScript.Lang.UnityBuiltins.parseInt((UnityEngine.Screen.height)*(coeficient)/(100));
+        System.Single percent = value*100f/480;
+        return UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Screen.height * percent / 100);
     }
 
     public virtual System.Int32 GetWidth(System.Single value)
     {
-        System.Single coeficient = value*100/800;
-        return UnityScript.Lang.UnityBuiltins.parseInt((UnityEngine.Screen.width)*(coeficient)/(100));
+        System.Single percent = value*100/800;
+        return UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Screen.width * percent / 100);
     }
 
     public virtual void  Main()
